@@ -66,7 +66,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 			var file = new FileInfo(_fileName);
 			if (!file.Exists || file.Length < _rollSizeKB * 1024L)
 				return;
-			Close();
+			Dispose();
 			string timeStamp = DateTime.Now.ToString(_timeStampPattern);
 			timeStamp = Path.GetInvalidFileNameChars().Aggregate(timeStamp, (name, invalid) => name.Replace(invalid, '-'));
 			string archive = Path.Combine(file.DirectoryName, Path.GetFileNameWithoutExtension(_fileName) + "." + timeStamp + file.Extension);
