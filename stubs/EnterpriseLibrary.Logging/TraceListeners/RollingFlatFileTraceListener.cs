@@ -32,7 +32,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 			RollIfFull();
 			if (!string.IsNullOrEmpty(_header))
 				WriteLine(_header);
-			WriteLine(data is LogEntry logEntry ? _formatter.Format(logEntry) : data.ToString());
+			WriteLine(_formatter.Format((LogEntry)data));
 			if (!string.IsNullOrEmpty(_footer))
 				WriteLine(_footer);
 			Flush();
