@@ -60,6 +60,21 @@ namespace Zaltetor.Framework.Logging.Tests
 		}
 
 		[Fact]
+		public void ChangedFileNameWritesEachEntryOnceToTheNewFileOnly()
+		{
+			string first = Path.Combine(_directory, "first.log");
+			string second = Path.Combine(_directory, "second.log");
+			var logger = new SmallRollingLogger(first);
+
+			logger.LogMessage(LogLevel.Error, "Before");
+			logger.SetFileName(second);
+			logger.LogMessage(LogLevel.Error, "After");
+
+			Assert.DoesNotContain("After", File.ReadAllText(first));
+			Assert.Single(Regex.Matches(File.ReadAllText(second), "After"));
+		}
+
+		[Fact]
 		public void LoggerWithoutFileThrowsOnLogMessage()
 		{
 			Assert.Throws<InvalidOperationException>(() => new TextRollingFileLogger().LogMessage(LogLevel.Fatal, "text"));
@@ -77,6 +92,11 @@ namespace Zaltetor.Framework.Logging.Tests
 				_fileRollSizeInKb = 1;
 				FileName = fileName;
 				LogLevel = LogLevel.Verbose;
+			}
+
+			public void SetFileName(string fileName)
+			{
+				FileName = fileName;
 			}
 		}
 

@@ -2,7 +2,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
 
@@ -67,9 +66,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.TraceListeners
 			if (!file.Exists || file.Length < _rollSizeKB * 1024L)
 				return;
 			Dispose();
-			string timeStamp = DateTime.Now.ToString(_timeStampPattern);
-			timeStamp = Path.GetInvalidFileNameChars().Aggregate(timeStamp, (name, invalid) => name.Replace(invalid, '-'));
-			string archive = Path.Combine(file.DirectoryName, Path.GetFileNameWithoutExtension(_fileName) + "." + timeStamp + file.Extension);
+			string archive = Path.Combine(file.DirectoryName, Path.GetFileNameWithoutExtension(_fileName) + "." + DateTime.Now.ToString(_timeStampPattern) + file.Extension);
 			File.Move(_fileName, archive, true);
 		}
 

@@ -10,7 +10,7 @@ namespace Zaltetor.Framework.Logging.Base
     /// </summary>
     public abstract class RollingFileLogger : MicrosoftEnterpriseLogger
     {
-        protected string _dateFormat = "MM/dd/yyyy hh:mm:ss tt";
+        protected string _dateFormat = "MM-dd-yyyy hh-mm-ss tt";
         protected string _fileName = "";
         /// <summary>
         /// Roll-over size in kilobytes; 5000 is about 4.9 MB.
@@ -115,16 +115,16 @@ namespace Zaltetor.Framework.Logging.Base
                 FileName, Header, Footer, Formatter, FileRollSizeInKb, DateFormat,
                 RollFileExistsBehavior, RollInterval);
 
-            // The listener is attached to the main source before the new writer is created over
-            // that source.
-            _mainLogSource.Listeners.Add(enterpriseRollingTextFileListener);
-
-            // The old writer is disposed and replaced under the lock, so code taking the same lock
-            // never sees a disposed writer.
+            // The old writer, which closes the old listeners, is disposed and replaced under the lock,
+            // so code taking the same lock never sees a disposed writer. The new listener replaces
+            // the old ones on the main source before the new writer is created over that source.
             lock(_loggerLockObject)
             {
                 if(_logger != null)
                     _logger.Dispose();
+
+                _mainLogSource.Listeners.Clear();
+                _mainLogSource.Listeners.Add(enterpriseRollingTextFileListener);
 
                 _logger = new LogWriter(
                     new ILogFilter[] {},
