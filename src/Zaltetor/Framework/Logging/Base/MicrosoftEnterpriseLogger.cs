@@ -70,9 +70,7 @@ namespace Zaltetor.Framework.Logging.Base
 			message = FormatMessage(location, message, exception);
 
 			// The values 30 and 727 are passed as priority and event id.
-			LogEntry msg = new LogEntry(message, "Zaltetor",
-										30
-										, 727, loggingLevel, "Zaltetor Log Message",
+			LogEntry msg = new LogEntry(message, "Zaltetor", 30, 727, loggingLevel, "Zaltetor Log Message",
 										new Dictionary<string, object>());
 			// Writes are serialized per instance.
 			lock (_loggerLockObject)
